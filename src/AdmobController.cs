@@ -122,6 +122,7 @@ public class AdmobController : MonoBehaviour
                 // put, so the next game over reaches the threshold again and retries.
                 PlayerPrefs.SetInt("GAMEOVER_COUNT", 0);
                 interstitial.Destroy();
+                RequestInterstitial();
             }
 
             PlayerPrefs.Save();

@@ -49,7 +49,7 @@ public class JobTests
         var output = Run("Loaded\nLoaded\nShowInterstitial\nLoaded\n").ToString();
         Assert.EndsWith("Loaded: False\nLoaded: False\n" + Shown + "ShowInterstitial: True\nLoaded: True\n", output);
         Assert.Equal(2, PlayerPrefs.GetInt("GAMEOVER_COUNT", 0));
-        Assert.EndsWith(Shown + "Loaded: True\n", Run("Loaded\n").ToString());
+        Assert.EndsWith(Shown + "Loaded: True\n", Run("Loaded\nLoaded\nLoaded\nLoaded\n").ToString());
         Assert.Equal(0, PlayerPrefs.GetInt("GAMEOVER_COUNT", 1));
     }
 
